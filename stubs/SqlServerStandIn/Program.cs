@@ -35,6 +35,7 @@ while (true)
 
 void Serve(TcpClient client)
 {
+    client.NoDelay = true;
     using var stream = client.GetStream();
     try
     {
