@@ -18,7 +18,7 @@ namespace RalbeNia.BLL
 
         public List<AttdanInfoCheckModel> CZYGetAttInfo(string startTime, string endTime, int userNo)
         {
-            string sql = "select UserNo,count(*) as AttdanInfoCount from V_AttInfo  group by UserNo having 1=1";
+            string sql = "select UserNo,count(*) as AttdanInfoCount from V_AttInfo where 1=1";
             if (startTime != "")
             {
                 sql = sql + string.Format(" and Time>'{0}'", EscapeSql(startTime));
@@ -31,6 +31,7 @@ namespace RalbeNia.BLL
             {
                 sql = sql + string.Format(" and UserNo={0}", userNo);
             }
+            sql = sql + " group by UserNo";
             List<AttdanInfoCheckModel> list = new List<AttdanInfoCheckModel>();
             DataTable table = this.sqlHelper.UnlinkSingleTableQuery(sql);
             if (table.Rows.Count > 0)
@@ -92,7 +93,7 @@ namespace RalbeNia.BLL
 
         public List<AttdanInfoCheckModel> SLDGetAttInfo(string startTime, string endTime, int userNo, int departmentNo)
         {
-            string sql = string.Format("select DepartmentNo,UserNo,count(*) as AttdanInfoCount from V_AttInfo  group by UserNo,DepartmentNo having DepartmentNo={0}", departmentNo);
+            string sql = string.Format("select DepartmentNo,UserNo,count(*) as AttdanInfoCount from V_AttInfo where DepartmentNo={0}", departmentNo);
             if (startTime != "")
             {
                 sql = sql + string.Format(" and Time>'{0}'", EscapeSql(startTime));
@@ -105,6 +106,7 @@ namespace RalbeNia.BLL
             {
                 sql = sql + string.Format(" and UserNo={0}", userNo);
             }
+            sql = sql + " group by UserNo,DepartmentNo";
             List<AttdanInfoCheckModel> list = new List<AttdanInfoCheckModel>();
             DataTable table = this.sqlHelper.UnlinkSingleTableQuery(sql);
             if (table.Rows.Count > 0)
@@ -162,7 +164,7 @@ namespace RalbeNia.BLL
 
         public List<AttdanInfoCheckModel> MJGetAttInfo(string startTime, string endTime, int userNo)
         {
-            string sql = string.Format("select UserNo,count(*) as AttdanInfoCount from V_AttInfo  group by UserNo having UserNo={0}", userNo);
+            string sql = string.Format("select UserNo,count(*) as AttdanInfoCount from V_AttInfo where UserNo={0}", userNo);
             if (startTime != "")
             {
                 sql = sql + string.Format(" and Time>'{0}'", EscapeSql(startTime));
@@ -171,6 +173,7 @@ namespace RalbeNia.BLL
             {
                 sql = sql + string.Format(" and Time<'{0}' ", EscapeSql(endTime));
             }
+            sql = sql + " group by UserNo";
             List<AttdanInfoCheckModel> list = new List<AttdanInfoCheckModel>();
             DataTable table = this.sqlHelper.UnlinkSingleTableQuery(sql);
             if (table.Rows.Count > 0)
