@@ -101,6 +101,18 @@ namespace RalbeNia.Tests
         }
 
         [Fact]
+        public void IdleBLLObjectsHoldNoConnection()
+        {
+            // More live objects than the connection pool's default 100 connections.
+            List<AttInfoViewBLL> viewBLLs = new List<AttInfoViewBLL>();
+            for (int i = 0; i < 101; i++)
+            {
+                viewBLLs.Add(new AttInfoViewBLL());
+                Assert.Equal(4, viewBLLs[i].CZYGetAllInfo().Count);
+            }
+        }
+
+        [Fact]
         public void StationDutyOfficerFiltersRecords()
         {
             List<AttInfoView> rows = new AttInfoViewBLL().CZYGetInfoBySql("2026-12-01 08:30", "2026-12-02 12:00", "", "T1");

@@ -16,9 +16,11 @@ namespace DataBaseHelper
         public Class_SqlDataBaseHelperService()
         {
             conn = GetConn();
-            // The connection is opened once and stays open for the object's lifetime; Fill leaves
-            // an already-open connection open.
+            // Opened here so that a wrong setting or server fails at once, then closed: each query
+            // opens it again and closes it, so an idle object holds no pooled connection. Fill opens
+            // and closes a closed connection itself.
             conn.Open();
+            conn.Close();
         }
 
         /// <summary>
@@ -41,7 +43,15 @@ namespace DataBaseHelper
             SqlCommand cmd = new SqlCommand(sql, conn);
             // The query must return a non-null int in the first column of the first row; no rows,
             // NULL or another numeric type such as bigint makes the cast throw.
-            return (int)cmd.ExecuteScalar();
+            conn.Open();
+            try
+            {
+                return (int)cmd.ExecuteScalar();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -51,8 +61,9 @@ namespace DataBaseHelper
         {
             SqlCommand cmd = new SqlCommand(sql, conn);
             // The reader holds the shared connection, so close it before running any other method
-            // on this object.
-            return cmd.ExecuteReader();
+            // on this object; closing it closes the connection.
+            conn.Open();
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         /// <summary>
@@ -61,7 +72,15 @@ namespace DataBaseHelper
         public int LinkSqlNonQuery(string sql)
         {
             SqlCommand cmd = new SqlCommand(sql, conn);
-            return cmd.ExecuteNonQuery();
+            conn.Open();
+            try
+            {
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
