@@ -30,9 +30,7 @@ namespace DataBaseHelper
         {
             // Throws if no "DBConnStr" entry is configured.
             string connstr = ConfigurationManager.ConnectionStrings["DBConnStr"].ToString();
-            SqlConnection conn;
-            conn = new SqlConnection(connstr);
-            return conn;
+            return new SqlConnection(connstr);
         }
 
         /// <summary>

@@ -218,7 +218,7 @@ namespace RalbeNia.BLL
                 item.UserNo = table.Rows[0]["UserNo"].ToString().ToInt();
                 item.Human_name = table.Rows[0]["Human_name"].ToString().ToNotNullString();
                 item.DepartmentNo = table.Rows[0]["DepartmentNo"].ToString().ToInt();
-                item.AttdanInfoCount = table.Rows.Count.ToString().ToInt();
+                item.AttdanInfoCount = table.Rows.Count;
                 list.Add(item);
                 return list;
             }

@@ -102,7 +102,7 @@ namespace RalbeNia.BLL
 
         public List<UserModel> GetAllUser()
         {
-            string sql = string.Format("select * from Users", new object[0]);
+            string sql = "select * from Users";
             DataTable table = this.sqlHelper.UnlinkSingleTableQuery(sql);
             List<UserModel> list = new List<UserModel>();
             if (table.Rows.Count > 0)
