@@ -39,12 +39,12 @@ namespace RalbeNia.BLL
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     AttdanInfoCheckModel item = new AttdanInfoCheckModel();
-                    int num2 = table.Rows[i]["UserNo"].ToString().ToInt();
-                    sql = string.Format("select * from V_AttInfo where UserNo={0}", num2);
-                    DataTable table2 = this.sqlHelper.UnlinkSingleTableQuery(sql);
-                    item.UserNo = table2.Rows[0]["UserNo"].ToString().ToInt();
-                    item.Human_name = table2.Rows[0]["Human_name"].ToString().ToNotNullString();
-                    item.DepartmentNo = table2.Rows[0]["DepartmentNo"].ToString().ToInt();
+                    int countedUserNo = table.Rows[i]["UserNo"].ToString().ToInt();
+                    sql = string.Format("select * from V_AttInfo where UserNo={0}", countedUserNo);
+                    DataTable userTable = this.sqlHelper.UnlinkSingleTableQuery(sql);
+                    item.UserNo = userTable.Rows[0]["UserNo"].ToString().ToInt();
+                    item.Human_name = userTable.Rows[0]["Human_name"].ToString().ToNotNullString();
+                    item.DepartmentNo = userTable.Rows[0]["DepartmentNo"].ToString().ToInt();
                     item.AttdanInfoCount = table.Rows[i]["AttdanInfoCount"].ToString().ToInt();
                     list.Add(item);
                 }
@@ -114,12 +114,12 @@ namespace RalbeNia.BLL
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     AttdanInfoCheckModel item = new AttdanInfoCheckModel();
-                    int num2 = table.Rows[i]["UserNo"].ToString().ToInt();
-                    sql = string.Format("select * from V_AttInfo where UserNo={0}", num2);
-                    DataTable table2 = this.sqlHelper.UnlinkSingleTableQuery(sql);
-                    item.UserNo = table2.Rows[0]["UserNo"].ToString().ToInt();
-                    item.Human_name = table2.Rows[0]["Human_name"].ToString().ToNotNullString();
-                    item.DepartmentNo = table2.Rows[0]["DepartmentNo"].ToString().ToInt();
+                    int countedUserNo = table.Rows[i]["UserNo"].ToString().ToInt();
+                    sql = string.Format("select * from V_AttInfo where UserNo={0}", countedUserNo);
+                    DataTable userTable = this.sqlHelper.UnlinkSingleTableQuery(sql);
+                    item.UserNo = userTable.Rows[0]["UserNo"].ToString().ToInt();
+                    item.Human_name = userTable.Rows[0]["Human_name"].ToString().ToNotNullString();
+                    item.DepartmentNo = userTable.Rows[0]["DepartmentNo"].ToString().ToInt();
                     item.AttdanInfoCount = table.Rows[i]["AttdanInfoCount"].ToString().ToInt();
                     list.Add(item);
                 }
@@ -181,12 +181,12 @@ namespace RalbeNia.BLL
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     AttdanInfoCheckModel item = new AttdanInfoCheckModel();
-                    int num2 = table.Rows[i]["UserNo"].ToString().ToInt();
-                    sql = string.Format("select * from V_AttInfo where UserNo={0}", num2);
-                    DataTable table2 = this.sqlHelper.UnlinkSingleTableQuery(sql);
-                    item.UserNo = table2.Rows[0]["UserNo"].ToString().ToInt();
-                    item.Human_name = table2.Rows[0]["Human_name"].ToString().ToNotNullString();
-                    item.DepartmentNo = table2.Rows[0]["DepartmentNo"].ToString().ToInt();
+                    int countedUserNo = table.Rows[i]["UserNo"].ToString().ToInt();
+                    sql = string.Format("select * from V_AttInfo where UserNo={0}", countedUserNo);
+                    DataTable userTable = this.sqlHelper.UnlinkSingleTableQuery(sql);
+                    item.UserNo = userTable.Rows[0]["UserNo"].ToString().ToInt();
+                    item.Human_name = userTable.Rows[0]["Human_name"].ToString().ToNotNullString();
+                    item.DepartmentNo = userTable.Rows[0]["DepartmentNo"].ToString().ToInt();
                     item.AttdanInfoCount = table.Rows[i]["AttdanInfoCount"].ToString().ToInt();
                     list.Add(item);
                 }
