@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dpkg -s postgresql >/dev/null 2>&1 || { apt-get update && apt-get install -y postgresql; }
+pg_isready -q || rm -f /var/run/postgresql/.s.PGSQL.5432.lock  # left by a server that was killed
 service postgresql start
 su postgres -c "psql -c \"create role ralbenia login password 'ralbenia'\"" 2>/dev/null || true
 su postgres -c "createdb -E UTF8 -T template0 -O ralbenia ralbenia" 2>/dev/null || true
